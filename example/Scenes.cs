@@ -14,8 +14,8 @@ public static class Scenes
     public static void Start()
     {
         Engine.scenes.Add(("Menu", Menu));
-        Engine.scenes.Add(("Level1", () => { }));
-        Engine.scenes.Add(("Level2", () => { }));
+        Engine.scenes.Add(("Level1", () => Level(0, 5, 3, 1, true, new Vector3(3, 0, 0), new Vector3(12, 2, 0))));
+        Engine.scenes.Add(("Level2", () => Level(1, 4, 3, 2, false, new Vector3(5, 0, 0), new Vector3(11, 2, 0), new Vector3(13, 2, 0))));
         Engine.Load(0);
         Engine.Frame();
     }
@@ -53,6 +53,54 @@ public static class Scenes
             stars.AddComponent<ScoreLevel>().Index = i;
         }
         Arrow(word, "Level1", "PlayLevel");
+    }
+
+    /// <summary>A level: ground with a gap, a platform above it, the scrolls, the door at x 17.</summary>
+    public static void Level(int index, int jutsu, int maxScore, int minScore, bool next, params Vector3[] scrolls)
+    {
+        panels.Clear();
+        var level = Obj("GameLevel").AddComponent<GameLevel>();
+        (level.Index, level.Pergaminos, level.Jutsu, level.maxScore, level.minScore) = (index, scrolls.Length, jutsu, maxScore, minScore);
+        var button = Obj("Button").AddComponent<Button>();
+        button.Pergamins3 = new Vector3[scrolls.Length];
+        button.Perg = Engine.Prefab(Scroll(0, 0));
+
+        var player = Obj("Player", tag: "Player");
+        var controller = player.AddComponent<PlayerController>();
+        (controller.speed, controller.maxSpeed, controller.sonido) = (50, 4, new AudioClip { name = "teleport" });
+        var smoke = controller.smoke = Engine.Prefab(Obj("Smoke"));
+        smoke.AddComponent<SoundFX>().sonido = new AudioClip { name = "smoke" };
+        smoke.AddComponent<TimeControl>().timeLeft = 0.5f;
+        player.AddComponent<Rigidbody2D>().drag = 5;
+        player.AddComponent<Animator>();
+        player.AddComponent<BoxCollider2D>();
+        var feet = Obj("Feet", player, 0, -0.5f);
+        feet.AddComponent<GroundelControl>();
+        feet.AddComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.2f);
+
+        Box("Ground", -3, 6, -1, "Ground");
+        Box("Ground", 8, 20, -1, "Ground");
+        Box("Platform", 10, 14, 1, "plataform");
+        foreach (var s in scrolls) Scroll(s.x, s.y);
+        var door = Obj("Door", null, 17, 0);
+        door.AddComponent<PuertaColider>();
+        door.AddComponent<Animator>();
+        door.AddComponent<BoxCollider2D>();
+        Obj("Tutorial", tag: "Tutorial").AddComponent<Text>().text = "arrows run, z runs faster, space and an arrow teleport";
+
+        var end = Panel("End", false);
+        Obj("EndGame").AddComponent<EndGame>().game = end;
+        string[] actions = next ? new[] { "Play", "Restart", "Menu" } : new[] { "Restart", "Menu" };
+        var entries = Controller(end, actions.Length - 1);
+        for (int i = 0; i < actions.Length; i++) Entry(Obj(actions[i] == "Play" ? "Next" : actions[i], end), entries, i, actions[i], 0.1f);
+
+        var hud = Obj("HUD");
+        var ui = hud.AddComponent<UICodigo>();
+        (ui.Pergaminos, ui.Jutsu, ui.Score) = (Obj("Scrolls", hud).AddComponent<Text>(), Obj("Techniques", hud).AddComponent<Text>(), Obj("Rating", hud).AddComponent<Text>());
+        var stars = Obj("Stars", hud);
+        stars.AddComponent<Animator>();
+        stars.AddComponent<Score>();
+        Set(Obj("ESC").AddComponent<ESC>(), "accion", "Menu");
     }
 
     /// <summary>
@@ -138,5 +186,16 @@ public static class Scenes
         o.AddComponent<Animator>();
         var arrow = o.AddComponent<flecha>();
         (arrow.Action, arrow.Action2) = (action, action2);
+    }
+
+    static void Box(string name, float left, float right, float y, string tag) =>
+        Obj(name, null, (left + right) / 2, y, tag).AddComponent<BoxCollider2D>().size = new Vector2(right - left, 1);
+
+    static GameObject Scroll(float x, float y)
+    {
+        var o = Obj("Scroll", null, x, y, "Pergamin");
+        o.AddComponent<Colaiderpergamin>().sonido = new AudioClip { name = "scroll" };
+        o.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+        return o;
     }
 }

@@ -27,4 +27,10 @@ public abstract class Session
     protected static string Scene => Engine.scenes[Engine.active].name;
 
     protected static GameObject Find(string name) => Engine.objects.First(o => o.name == name);
+
+    protected static PlayerController Player => GameObject.FindWithTag("Player").GetComponent<PlayerController>();
+
+    /// <summary>Play from the main menu, then Level1 to the win: first scroll, up to the platform, second scroll, down, door.</summary>
+    protected static string WinLevel1() =>
+        Play("submit", "20", "right 110", "space up right", "right 60", "space down right", "right 60");
 }
