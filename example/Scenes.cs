@@ -105,16 +105,14 @@ public static class Scenes
 
     /// <summary>
     /// Plays one typed line: the keys it names are held for its number of frames (1 when none);
-    /// "click NAME" first calls the public method NAME of the scene's component that has it.
+    /// "click NAME" clicks, in its first frame, the UI button whose method is NAME.
     /// </summary>
     public static string Play(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length > 1 && words[0] == "click")
         {
-            var target = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-                .FirstOrDefault(b => b.GetType().GetMethod(words[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
-            target?.GetType().GetMethod(words[1]).Invoke(target, null);
+            Engine.click = words[1];
             words = words[2..];
         }
         int frames = words.Where(w => w.All(char.IsDigit)).Select(int.Parse).DefaultIfEmpty(1).Last();

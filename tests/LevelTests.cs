@@ -153,6 +153,8 @@ public class LevelTests : Session
         WinLevel1();
         Play("click NextLevel");
         Assert.Equal("Level2", Scene);
+        // A click on a scene's first frame reaches Button after its Start.
+        Assert.Contains("Scrolls: 3", Play("click Restart"));
         GameLevel.instance.setWin(true);
         Assert.Contains("selected Restart |", Play("click NextLevel", ""));
         Assert.Equal("Level2", Scene);

@@ -11,6 +11,8 @@ namespace UnityEngine
         public static int active, frame;
         public static int? pending;
         public static bool quit;
+        /// <summary>A UI button clicked this frame: the public method of the scene's behaviour that has it.</summary>
+        public static string click;
         internal static readonly List<Object> doomed = new();
         internal static readonly List<(MonoBehaviour behaviour, string method, int frame)> invokes = new();
         static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new();
@@ -25,6 +27,7 @@ namespace UnityEngine
             touching.Clear();
             Input.now.Clear();
             pending = null;
+            click = null;
             active = frame = 0;
             quit = false;
         }
@@ -62,6 +65,12 @@ namespace UnityEngine
             {
                 b.started = true;
                 Call(b, "Start");
+            }
+            if (click != null)
+            {
+                var target = Live().FirstOrDefault(b => b.GetType().GetMethod(click, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
+                if (target) Call(target, click);
+                click = null;
             }
             foreach (var b in Live()) Call(b, "FixedUpdate");
             Physics();
