@@ -77,7 +77,7 @@ public class Button : MonoBehaviour
         GameLevel.instance.setOpenDoor(false);
 
 
-        for (int i = 0; i < Pergamins3.Length; i++)
+        for (int i = 0; i < Pergamins.Length; i++)
         {
             // One template is moved to each saved position and cloned, so every respawned scroll
             // is a copy of Perg.

@@ -33,12 +33,15 @@ public class MenuButton : MonoBehaviour
 
 
 
-            // Only full axis input counts as a press, and Invoke is queued again on every frame
-            // the key is held.
+            // Only full axis input counts as a press, and Play is queued once per press: pressid
+            // stays true while the key is held.
             if(Input.GetAxis("Submit") == 1)
             {
+                if(!animator.GetBool("pressid"))
+                {
+                    Invoke("Play", TimeStop);
+                }
                 animator.SetBool("pressid", true);
-                Invoke("Play", TimeStop);
 
             }
             else if(animator.GetBool("pressid"))

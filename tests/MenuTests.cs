@@ -53,6 +53,10 @@ public class MenuTests : Session
         Assert.Contains("panels MenuLevel |", shown);
         Assert.Contains("Progress: Level complete 1/2", shown);
         Assert.Contains("open MenuLevelArrow", shown);
+
+        // Submit held for three frames opens the list once, so an esc right after it stays.
+        New();
+        Assert.Contains("panels Menu |", Play("down", "", "submit 3", "13", "esc", "5"));
     }
 
     [Fact]
