@@ -93,7 +93,7 @@ public class GameManager : MonoBehaviour
         ScoreWord1[ind] = val;
     }
 
-    public int getSetWord1(int ind)
+    public int getScoreWord1(int ind)
     {
 
         return ScoreWord1[ind];

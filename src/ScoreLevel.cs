@@ -21,7 +21,7 @@ public class ScoreLevel : MonoBehaviour
     {
 
         // Index has to be within GameManager's score array.
-        anim.SetInteger("Score", GameManager.instance.getSetWord1(Index));
+        anim.SetInteger("Score", GameManager.instance.getScoreWord1(Index));
 
     }
 }

@@ -139,7 +139,7 @@ public class LevelTests : Session
             Play(leave);
             Assert.Equal("Menu", Scene);
             Assert.Contains("panels MenuLevel |", Play("", "down", "", "submit", "20"));
-            Assert.Equal(3, GameManager.instance.getSetWord1(0));
+            Assert.Equal(3, GameManager.instance.getScoreWord1(0));
         }
     }
 
