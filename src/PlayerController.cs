@@ -30,9 +30,9 @@ public class PlayerController : MonoBehaviour
 
     private float positionX;
     private float positionY;
-    private float posneg;
-    private float posneg2;
-    float maxSpeed2;
+    private float horizontalAxis;
+    private float verticalAxis;
+    float currentMaxSpeed;
     // Start is called before the first frame update
     void Start()
     {
@@ -62,18 +62,18 @@ public class PlayerController : MonoBehaviour
 
         positionX = transform.position.x;
         positionY = transform.position.y;
-        posneg = Input.GetAxis("Horizontal");
-        posneg2= Input.GetAxis("Vertical");
+        horizontalAxis = Input.GetAxis("Horizontal");
+        verticalAxis= Input.GetAxis("Vertical");
 
         // Holding Z doubles the speed cap used in FixedUpdate.
         if(Input.GetKey("z"))
         {
-            maxSpeed2 = maxSpeed * 2;
+            currentMaxSpeed = maxSpeed * 2;
 
         }
         else
         {
-            maxSpeed2 = maxSpeed;
+            currentMaxSpeed = maxSpeed;
         }
 
         if (Input.GetKeyDown("space") && GameLevel.instance.getLevel())
@@ -81,7 +81,7 @@ public class PlayerController : MonoBehaviour
            
         // Horizontal teleport only when no vertical input is held; it moves Power times the axis
         // value.
-        if ((posneg != 0f) && (posneg2 == 0 ) && GameLevel.instance.getJutsu()>0 )
+        if ((horizontalAxis != 0f) && (verticalAxis == 0 ) && GameLevel.instance.getJutsu()>0 )
         {
            if (sonido)
            {
@@ -90,15 +90,15 @@ public class PlayerController : MonoBehaviour
                 // Smoke appears half a unit to the left of the player, whichever way they face.
                 smoke.transform.position = new Vector3(transform.position.x - 0.5f, transform.position.y, 0);
                 Instantiate(smoke);
-                transform.position = new Vector3(positionX + (Power * posneg), positionY, 0);
+                transform.position = new Vector3(positionX + (Power * horizontalAxis), positionY, 0);
                 GameLevel.instance.lessJutsu(1);
 
         }
-        else if (posneg2 != 0f && GameLevel.instance.getJutsu() > 0)
+        else if (verticalAxis != 0f && GameLevel.instance.getJutsu() > 0)
         {
                 // Up needs the axis at exactly 1 and ground or platform contact; down is allowed
                 // only while airborne.
-                if ((posneg2 == 1 &&(grounded || plataform)) || (posneg2 < 0f && !grounded))
+                if ((verticalAxis == 1 &&(grounded || plataform)) || (verticalAxis < 0f && !grounded))
                 {
                     if (sonido)
                     {
@@ -106,7 +106,7 @@ public class PlayerController : MonoBehaviour
                     }
                     smoke.transform.position = new Vector3(transform.position.x - 0.5f, transform.position.y, 0);
                     Instantiate(smoke);
-                    transform.position = new Vector3(positionX, positionY + (PowerJump * posneg2), 0);
+                    transform.position = new Vector3(positionX, positionY + (PowerJump * verticalAxis), 0);
                     GameLevel.instance.lessJutsu(1);
            
           }
@@ -132,10 +132,10 @@ public class PlayerController : MonoBehaviour
        
             float h = Input.GetAxis("Horizontal");
 
-            // Force grows with input; the cap below stops speed from building past maxSpeed2.
+            // Force grows with input; the cap below stops speed from building past currentMaxSpeed.
             rb2d.AddForce((Vector2.right * speed) * h);
 
-            float limitedSpeed = Mathf.Clamp(rb2d.velocity.x, -maxSpeed2, maxSpeed2);
+            float limitedSpeed = Mathf.Clamp(rb2d.velocity.x, -currentMaxSpeed, currentMaxSpeed);
             rb2d.velocity = new Vector2(limitedSpeed, rb2d.velocity.y);
 
 
